@@ -192,8 +192,8 @@ namespace IntelligentPlanning
                 // keys of the login body.
                 var postData = new
                 {
-                    password = pID,
-                    username = pW,
+                    password = pW,
+                    username = pID,
                     verifyCode = verifyCode
                 };
 
@@ -204,10 +204,9 @@ namespace IntelligentPlanning
                 // branches and the final return see it.
                 if (!(result = strHtml.Contains("\"success\":true")))
                 {
-                    // Takes the text after the errorCode key up to the next closing brace; one
-                    // known code is replaced with a readable message, and any other is shown as
-                    // extracted.
-                    pHint = CommFunc.SubStringByTowString(strHtml, "\"errorCode\":", "}", 0);
+                    // Takes the errorCode value without its quotes; one known code is replaced
+                    // with a readable message, and any other is shown as extracted.
+                    pHint = CommFunc.SubStringByTowString(strHtml, "\"errorCode\":\"", "\"", 0);
                     if (pHint == "not.exists.user")
                         pHint = "账号或者密码错误";
                 }
@@ -455,7 +454,7 @@ namespace IntelligentPlanning
                     {
                         if (pRXWZ.Contains(i))
                         {
-                            prefixStr = prefixStr.Replace("{" + i + "}", j + "");
+                            prefixStr = prefixStr.Replace("{" + i + "}", "{" + j + "}");
                             j++;
                         }
                         else

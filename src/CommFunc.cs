@@ -119,84 +119,73 @@ namespace IntelligentPlanning
                 }
                 return n;
             }
-            if (playName.Contains("任"))
+            int m = playName.Contains("任二") ? 2 : 3;
+            if (playName.Contains("任") && playName.Contains("直选复式"))
             {
-                int m = playName.Contains("任二") ? 2 : 3;
-                if (playName.Contains("直选复式"))
+                // Every m of the five positions, each the product of its digit counts.
+                int sum = 0;
+                for (int mask = 0; mask < 32; mask++)
                 {
-                    // Every m of the five positions, each the product of its digit counts.
-                    int sum = 0;
-                    for (int mask = 0; mask < 32; mask++)
+                    List<int> places = Enumerable.Range(0, 5).Where(i => (mask >> i & 1) == 1).ToList();
+                    if (places.Count == m)
                     {
-                        List<int> places = Enumerable.Range(0, 5).Where(i => (mask >> i & 1) == 1).ToList();
-                        if (places.Count == m)
-                        {
-                            sum += places.Aggregate(1, (p, i) => p * pNumberList[i].Length);
-                        }
+                        sum += places.Aggregate(1, (p, i) => p * pNumberList[i].Length);
                     }
-                    return sum;
                 }
-                int bets = n;
-                if (playName.Contains("组三复式"))
-                {
-                    bets = n * (n - 1);
-                }
-                else if (playName.Contains("组六复式"))
-                {
-                    bets = Combin(n, 3);
-                }
-                else if (playName.Contains("组选复式"))
-                {
-                    bets = Combin(n, 2);
-                }
-                else if (playName.Contains("和值"))
-                {
-                    bets = pNumberList.Sum(t => CountSumGroups(int.Parse(t), m));
-                }
-                return bets * Combin(pRXWZ == null ? 0 : pRXWZ.Count, m);
+                return sum;
             }
+            int bets = n;
             if (playName.Contains("直选复式"))
             {
-                return pNumberList.Aggregate(1, (p, t) => p * t.Length);
+                bets = pNumberList.Aggregate(1, (p, t) => p * t.Length);
             }
-            if (playName.Contains("组三复式"))
+            else if (playName.Contains("组三复式"))
             {
-                return n * (n - 1);
+                bets = n * (n - 1);
             }
-            if (playName.Contains("组六复式"))
+            else if (playName.Contains("组六复式"))
             {
-                return Combin(n, 3);
+                bets = Combin(n, 3);
+            }
+            else if (playName.Contains("组选复式"))
+            {
+                bets = Combin(n, 2);
+            }
+            else if (playName.Contains("和值"))
+            {
+                bets = pNumberList.Sum(t => CountSumGroups(int.Parse(t), m));
             }
             // 组选120 and 组选24 are tested before 组选12 and 组选4, whose names they hold.
-            if (playName.Contains("组选120"))
+            else if (playName.Contains("组选120"))
             {
-                return Combin(n, 5);
+                bets = Combin(n, 5);
             }
-            if (playName.Contains("组选24"))
+            else if (playName.Contains("组选24"))
             {
-                return Combin(n, 4);
+                bets = Combin(n, 4);
             }
-            if (playName.Contains("组选12"))
+            else if (playName.Contains("组选12"))
             {
-                return pNumberList[0].Sum(d => Combin(pNumberList[1].Count(s => s != d), 2));
+                bets = pNumberList[0].Sum(d => Combin(pNumberList[1].Count(s => s != d), 2));
             }
-            if (playName.Contains("组选6"))
+            else if (playName.Contains("组选6"))
             {
-                return Combin(pNumberList[0].Length, 2);
+                bets = Combin(pNumberList[0].Length, 2);
             }
-            if (playName.Contains("组选4"))
+            else if (playName.Contains("组选4"))
             {
-                return pNumberList[0].Sum(d => pNumberList[1].Count(s => s != d));
+                bets = pNumberList[0].Sum(d => pNumberList[1].Count(s => s != d));
             }
-            if (playName.Contains("组选包胆"))
+            else if (playName.Contains("组选包胆"))
             {
-                return n * (playName.Contains("二") ? 9 : 54);
+                bets = n * (playName.Contains("二") ? 9 : 54);
             }
-            if (playName.Contains("二码"))
+            else if (playName.Contains("二码"))
             {
-                return Combin(n, 2);
+                bets = Combin(n, 2);
             }
-            return n;
+            // A 任 play's bets stand on each m of its chosen positions.
+            return playName.Contains("任") ? bets * Combin(pRXWZ == null ? 0 : pRXWZ.Count, m) : bets;
         }
 
         private static int Combin(int n, int r)

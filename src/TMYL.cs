@@ -262,9 +262,10 @@ namespace IntelligentPlanning
         //投注
         public override bool BetsMain(ConfigurationStatus.SCPlan plan, ref string pHint)
         {
-            // Holds the outcome of the last entry processed, not a combined one: a later success
-            // overwrites an earlier failure and the other way round.
+            // Holds the outcome of the last entry processed; a refused entry's hint is also kept in
+            // refusedHint, so that the bets fail with it whatever the later entries give.
             bool result = false;
+            string refusedHint = null;
             try
             {
                 string url = GetBetsLine(plan.Type);
@@ -318,19 +319,27 @@ namespace IntelligentPlanning
                             else
                             {
                                 // On failure the site's message text becomes the hint, and a later
-                                // entry can overwrite it.
+                                // refused entry can overwrite it.
                                 pHint = CommFunc.SubStringByTowString(strHtml, "\"message\":\"", "\"", 0);
+                                refusedHint = pHint;
                             }
                         }
                     }
                 }
+                if (refusedHint != null)
+                {
+                    pHint = refusedHint;
+                    return false;
+                }
                 return result;
             }
-            catch
+            catch (Exception ex)
             {
-                // An exception ends the loop early and returns whatever the entries already
-                // processed left in result; pHint keeps its last value.
-                return result;
+                // An exception ends the loop early, so the entries not yet posted are not placed
+                // and the bets fail.
+                WebLog.WebLogAgent.Error(ex.ToString());
+                pHint = "系统异常(exception)";
+                return false;
             }
         }
 

@@ -103,6 +103,13 @@ namespace IntelligentPlanning.Tests
             Plan.TimesDictionary["1"] = 1000;
             Assert.False(Pt.BetsMain(Plan, ref hint));
             Assert.Equal("投注失败", Pt.GetBetsResult(hint));
+            Plan.BetsDictionary["1"]["C"] = Plan.BetsDictionary["1"]["B"];
+            Plan.SkippedKeys.Add("C");
+            Assert.False(Pt.BetsMain(Plan, ref hint));
+            Assert.Equal("投注失败", Pt.GetBetsResult(hint));
+            Site.Stop();
+            Assert.False(Pt.BetsMain(Plan, ref hint));
+            Assert.Equal("系统异常(exception)", hint);
             Assert.Equal("投注成功", Pt.GetBetsResult("{\"success\":true,\"value\":{\"bettingStatus\":\"SUCCESS\"}}"));
         }
     }

@@ -8,13 +8,8 @@
  * GetPlayMethodID, GetDig and Bonus, so login and GetSite are expected to have run before betting.
  */
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
-using System.Windows.Forms;
-using System.Windows;
-using System.Runtime.InteropServices;
 using System;
-using mshtml;
 
 namespace IntelligentPlanning
 {

@@ -172,11 +172,11 @@ namespace IntelligentPlanning
             string strHtml = "";
             try
             {
-                string url1 = GetLine() + "/wps/captcha";
+                string captchaUrl = GetLine() + "/wps/captcha";
                 // The captcha is requested first so that its value can be put in front of the user
                 // before the login is posted.
-                HttpHelper.GetResponse1(ref strHtml, url1, "GET", string.Empty, GetLine(), 10000, "UTF-8", true, "", false);
-                HttpHelper.ConvertCookie(url1, GetLine());
+                HttpHelper.GetResponse1(ref strHtml, captchaUrl, "GET", string.Empty, GetLine(), 10000, "UTF-8", true, "", false);
+                HttpHelper.ConvertCookie(captchaUrl, GetLine());
                 CaptchaResult captchaObject = Newtonsoft.Json.JsonConvert.DeserializeObject<CaptchaResult>(strHtml);
 
                 // Passes a prompt and captchaObject.value to CommFunc.GetCode and uses what it
@@ -242,9 +242,9 @@ namespace IntelligentPlanning
             {
                 // If this request throws, ExpireTime stays in the past, so the next call tries
                 // again at once.
-                string url1 = GetLine() + "/wps/session/touch";
+                string touchUrl = GetLine() + "/wps/session/touch";
                 string strHtml = string.Empty;
-                HttpHelper.GetResponse1(ref strHtml, url1, "GET", string.Empty, GetIndexLine(), 10000, "UTF-8", true, "", false);
+                HttpHelper.GetResponse1(ref strHtml, touchUrl, "GET", string.Empty, GetIndexLine(), 10000, "UTF-8", true, "", false);
                 // The window is renewed once the call returns without throwing; the response body
                 // is not inspected.
                 ExpireTime = DateTime.Now.AddMinutes(230);
@@ -466,7 +466,7 @@ namespace IntelligentPlanning
                             prefixStr = prefixStr.Replace("{" + i + "}", "#");
                         }
                     }
-                    bool flag = false;
+                    bool hasPrevious = false;
                     pNumberList.ForEach(t =>
                     {
                         string[] list = t.Select(a => a.ToString()).ToArray();
@@ -475,7 +475,7 @@ namespace IntelligentPlanning
                         {
                             temp = temp.Replace("{" + i + "}", list[i]);
                         }
-                        if (flag)
+                        if (hasPrevious)
                         {
                             result = result + "," + temp;
                         }
@@ -485,7 +485,7 @@ namespace IntelligentPlanning
                         }
 
 
-                        flag = true;
+                        hasPrevious = true;
                     });
                 }
                 else if ((playName.Contains("定位胆") && !playName.Contains("定位胆定位胆")) || playName.Contains("组选复式") || playName.Contains("组三复式") || playName.Contains("组六复式"))
@@ -549,34 +549,34 @@ namespace IntelligentPlanning
                 {
                     // Rank index of the numbers: 0 for 冠军, 1 for 亚军, otherwise the 1-based index
                     // from GetPK10QiuIndex minus one; -1 would match no slot.
-                    int flag = -1;
+                    int rankIndex = -1;
                     if (playName.Contains("冠军"))
                     {
-                        flag = 0;
+                        rankIndex = 0;
                     }
                     else if (playName.Contains("亚军"))
                     {
-                        flag = 1;
+                        rankIndex = 1;
                     }
                     else
                     {
-                        flag = CommFunc.GetPK10QiuIndex(playName) - 1;
+                        rankIndex = CommFunc.GetPK10QiuIndex(playName) - 1;
                     }
-                    List<string> NewNumber = new List<string>();
+                    List<string> slots = new List<string>();
                     // One slot for 猜冠军猜冠军 and ten otherwise; only the slot at the rank index
                     // carries the space-separated numbers, and the asterisk placeholders in the
                     // other slots are stripped after conversion.
-                    int times = playName == "猜冠军猜冠军" ? 1 : 10;
-                    for (int i = 0; i < times; i++)
+                    int slotCount = playName == "猜冠军猜冠军" ? 1 : 10;
+                    for (int i = 0; i < slotCount; i++)
                     {
                         string number = "*";
-                        if (i == flag)
+                        if (i == rankIndex)
                         {
                             number = CommFunc.ConvArr2Str(pNumberList, " ");
                         }
-                        NewNumber.Add(number);
+                        slots.Add(number);
                     }
-                    result = CommFunc.ConvArr2Str(NewNumber, ",");
+                    result = CommFunc.ConvArr2Str(slots, ",");
                     result = result.Replace("*", "");
                 }
 
@@ -595,12 +595,12 @@ namespace IntelligentPlanning
             string str = "";
             if (pRXWZ != null)
             {
-                List<int> RXWZ1 = new List<int>();
+                List<int> oneBasedPositions = new List<int>();
                 for (int i = 0; i < pRXWZ.Count; i++)
                 {
-                    RXWZ1.Add(pRXWZ[i] + 1);
+                    oneBasedPositions.Add(pRXWZ[i] + 1);
                 }
-                str = string.Join(string.Empty, RXWZ1.Select(t => t.ToString()).ToArray());
+                str = string.Join(string.Empty, oneBasedPositions.Select(t => t.ToString()).ToArray());
             }
 
             return str;
